@@ -1,0 +1,166 @@
+using Newtonsoft.Json;
+using Serilog;
+using Serilog.Events;
+using Serilog.Formatting.Json;
+using Serilog.Sinks.Elasticsearch;
+using Serilog.Sinks.File;
+
+using System;
+using System.IO;
+
+namespace Sydevik.Log
+{  
+
+    public class EkxSrilog
+    {
+        string logCfgFile;
+        ElkSerilogOptions opt;
+
+        /// <summary>
+        /// 单例对象
+        /// </summary>
+        public static EkxSrilog Inst { get; private set; }
+        /// <summary>
+        /// 日志操作对象
+        /// </summary>
+        public  Serilog.Core.Logger Logger { get; private set; }
+
+        static EkxSrilog()
+        {
+            Inst = new EkxSrilog();
+        }
+
+        private EkxSrilog()
+        {
+
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logconfig");
+            logCfgFile = path;
+
+            if (!File.Exists(path))
+            {
+                File.Create(path).Dispose();
+            }
+            string txt = File.ReadAllText(path);
+
+            opt = JsonConvert.DeserializeObject<ElkSerilogOptions>(txt);
+            
+            if (opt == null || string.IsNullOrEmpty(opt.Address))
+            {
+                opt = new ElkSerilogOptions( );
+
+                File.WriteAllText(path, JsonConvert.SerializeObject(opt));
+
+            }
+            else
+            {
+                if (opt.Address.Length <= 0)
+                {
+                    opt.Address = "http://localhost";
+                }
+                if (opt.Port <= 0)
+                {
+                    opt.Port = 9200;
+                }
+            }
+
+            Logger = CreateLogger();
+        }
+        
+        Serilog.Core.Logger CreateLogger()
+        {
+           return new Serilog.LoggerConfiguration()
+                .MinimumLevel.Debug()
+                .WriteTo.Elasticsearch(new Serilog.Sinks.Elasticsearch.ElasticsearchSinkOptions(new Uri($"{LogOptions.Address}:{LogOptions.Port}"))
+                                       {
+                                           AutoRegisterTemplate = LogOptions.AutoRegisterTemplate,
+                                           RegisterTemplateFailure = Serilog.Sinks.Elasticsearch.RegisterTemplateRecovery.IndexAnyway,
+                                           FailureCallback = e => Console.WriteLine("Unable to submit event " + e.MessageTemplate),
+                                           EmitEventFailure = EmitEventFailureHandling.WriteToSelfLog | EmitEventFailureHandling.WriteToFailureSink | EmitEventFailureHandling.RaiseCallback,
+                                           FailureSink = new FileSink($"./fail-{DateTime.Now.ToString("yyyy-MM-dd")}.txt", new JsonFormatter(), null)
+                                       })
+                .CreateLogger();
+        }
+
+
+        /// <summary>
+        /// 日志配置参数
+        /// </summary>
+        public ElkSerilogOptions LogOptions
+        {
+            get { return opt; }
+            set
+            {
+                opt = value;
+
+                Logger = CreateLogger();
+
+                File.WriteAllText(logCfgFile, JsonConvert.SerializeObject(value));
+            }
+        }
+
+    }
+    /// <summary>
+    /// ElkSerilog日志配置
+    /// </summary>
+    public class ElkSerilogOptions
+    {
+        public ElkSerilogOptions()
+        {
+            Address = "localhost";
+            Port = 9200;
+            MinimumLogEventLevel = LogEventLevel.Debug;
+            LevelSwitch = LogEventLevel.Debug;
+            BufferFileSizeLimitBytes = 104857600L;
+            BufferRetainedInvalidPayloadsLimitBytes = 0;
+            BufferLogShippingInterval = 5000;
+
+            ConnectionTimeout = 5000;
+            QueueSizeLimit = 100000;
+            AutoRegisterTemplate = true;
+
+            BufferBaseFilename = "";
+            TemplateName = "";
+            IndexFormat = "";
+            DeadLetterIndexName = "";
+            TypeName = "";
+            PipelineName = "";
+            Period = 2000;
+        }
+
+        /// <summary>
+        /// ElasticsearchUrl
+        /// </summary>
+        public string Address { get; set; }
+        /// <summary>
+        /// Elasticsearch port
+        /// </summary>
+        public int Port { get; set; }
+
+
+        public LogEventLevel? MinimumLogEventLevel { get; set; }
+        public LogEventLevel? LevelSwitch { get; set; }
+        public string BufferBaseFilename { get; set; }
+        public long? BufferFileSizeLimitBytes { get; set; }
+        public bool InlineFields { get; set; }
+        public long? BufferRetainedInvalidPayloadsLimitBytes { get; set; }
+        public long BufferLogShippingInterval { get; set; }
+        public long ConnectionTimeout { get; set; }
+        public int QueueSizeLimit { get; set; }
+        public bool AutoRegisterTemplate { get; set; }
+        public AutoRegisterTemplateVersion AutoRegisterTemplateVersion { get; set; }
+        public RegisterTemplateRecovery RegisterTemplateFailure { get; set; }
+        public string TemplateName { get; set; }
+        public bool OverwriteTemplate { get; set; }
+        public int? NumberOfShards { get; set; }
+        public int? NumberOfReplicas { get; set; }
+        public string IndexFormat { get; set; }
+        public string DeadLetterIndexName { get; set; }
+        public string TypeName { get; set; }
+        public string PipelineName { get; set; }
+        public int BatchPostingLimit { get; set; }
+        public long? SingleEventSizePostingLimit { get; set; }
+        public long Period { get; set; }
+        public int? BufferFileCountLimit { get; set; }
+
+    }
+}
