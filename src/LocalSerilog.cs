@@ -74,7 +74,7 @@ namespace Sydevik.Log
                 .Enrich.WithThreadId()
                 .Enrich.WithExceptionDetails()
                 .MinimumLevel.Debug()
-                .WriteTo.File(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs\\.log"),
+                .WriteTo.File(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", ".log"),
                                             LogEventLevel.Verbose,
                                             "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}",
                                             retainedFileCountLimit: 31,
