@@ -8,10 +8,12 @@ namespace Sydevik.Log.Example
         static void Main(string[] args)
         {
             ILogger logger = SLog.Logger;
+            var elkLogger = EkxSrilog.Inst.Logger;
 
             foreach (var arg in args)
             {
                 logger.Information("Message {Message}", arg);
+                elkLogger.Information("Message {Message}", arg);
             }
 
             try
@@ -21,6 +23,7 @@ namespace Sydevik.Log.Example
             catch (Exception ex)
             {
                 logger.Error(ex, "Caught an exception after {Count} messages", args.Length);
+                elkLogger.Error(ex, "Caught an exception after {Count} messages", args.Length);
             }
 
             logger.Write(LogLevel.Warning, "Logged {Count} messages", args.Length);
@@ -29,8 +32,10 @@ namespace Sydevik.Log.Example
             Console.WriteLine($"Debug enabled: {logger.IsEnabled(LogLevel.Debug)}");
 
             logger.Dispose();
+            elkLogger.Dispose();
 
             Console.WriteLine($"Log folder: {Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs")}");
+            Console.WriteLine($"Elasticsearch options: {Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logconfig")}");
         }
     }
 }

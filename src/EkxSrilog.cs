@@ -106,7 +106,7 @@ namespace Sydevik.Log
     {
         public ElkSerilogOptions()
         {
-            Address = "localhost";
+            Address = "http://localhost";
             Port = 9200;
             MinimumLogEventLevel = LogEventLevel.Debug;
             LevelSwitch = LogEventLevel.Debug;
