@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Serilog;
+using Serilog.Core;
 using Serilog.Events;
 using Serilog.Formatting.Json;
 using Serilog.Sinks.Elasticsearch;
@@ -15,6 +16,7 @@ namespace Sydevik.Log
     {
         string logCfgFile;
         ElkSerilogOptions opt;
+        FileSink failSink;
 
         /// <summary>
         /// 单例对象
@@ -69,14 +71,35 @@ namespace Sydevik.Log
         Serilog.Core.Logger CreateLogger()
         {
            return new Serilog.LoggerConfiguration()
-                .MinimumLevel.Debug()
+                .MinimumLevel.ControlledBy(new LoggingLevelSwitch(LogOptions.LevelSwitch ?? LogEventLevel.Debug))
                 .WriteTo.Elasticsearch(new Serilog.Sinks.Elasticsearch.ElasticsearchSinkOptions(new Uri($"{LogOptions.Address}:{LogOptions.Port}"))
                                        {
+                                           MinimumLogEventLevel = LogOptions.MinimumLogEventLevel,
+                                           BufferBaseFilename = LogOptions.BufferBaseFilename,
+                                           BufferFileSizeLimitBytes = LogOptions.BufferFileSizeLimitBytes,
+                                           InlineFields = LogOptions.InlineFields,
+                                           BufferRetainedInvalidPayloadsLimitBytes = LogOptions.BufferRetainedInvalidPayloadsLimitBytes,
+                                           BufferLogShippingInterval = TimeSpan.FromMilliseconds(LogOptions.BufferLogShippingInterval),
+                                           ConnectionTimeout = TimeSpan.FromMilliseconds(LogOptions.ConnectionTimeout),
+                                           QueueSizeLimit = LogOptions.QueueSizeLimit,
                                            AutoRegisterTemplate = LogOptions.AutoRegisterTemplate,
-                                           RegisterTemplateFailure = Serilog.Sinks.Elasticsearch.RegisterTemplateRecovery.IndexAnyway,
+                                           AutoRegisterTemplateVersion = LogOptions.AutoRegisterTemplateVersion == 0 ? (AutoRegisterTemplateVersion?)null : LogOptions.AutoRegisterTemplateVersion,
+                                           RegisterTemplateFailure = LogOptions.RegisterTemplateFailure,
+                                           TemplateName = string.IsNullOrEmpty(LogOptions.TemplateName) ? "serilog-events-template" : LogOptions.TemplateName,
+                                           OverwriteTemplate = LogOptions.OverwriteTemplate,
+                                           NumberOfShards = LogOptions.NumberOfShards,
+                                           NumberOfReplicas = LogOptions.NumberOfReplicas,
+                                           IndexFormat = string.IsNullOrEmpty(LogOptions.IndexFormat) ? "logstash-{0:yyyy.MM.dd}" : LogOptions.IndexFormat,
+                                           DeadLetterIndexName = string.IsNullOrEmpty(LogOptions.DeadLetterIndexName) ? "deadletter-{0:yyyy.MM.dd}" : LogOptions.DeadLetterIndexName,
+                                           TypeName = LogOptions.TypeName,
+                                           PipelineName = LogOptions.PipelineName,
+                                           BatchPostingLimit = LogOptions.BatchPostingLimit > 0 ? LogOptions.BatchPostingLimit : 50,
+                                           SingleEventSizePostingLimit = LogOptions.SingleEventSizePostingLimit,
+                                           Period = TimeSpan.FromMilliseconds(LogOptions.Period),
+                                           BufferFileCountLimit = LogOptions.BufferFileCountLimit ?? 31,
                                            FailureCallback = e => Console.WriteLine("Unable to submit event " + e.MessageTemplate),
                                            EmitEventFailure = EmitEventFailureHandling.WriteToSelfLog | EmitEventFailureHandling.WriteToFailureSink | EmitEventFailureHandling.RaiseCallback,
-                                           FailureSink = new FileSink($"./fail-{DateTime.Now.ToString("yyyy-MM-dd")}.txt", new JsonFormatter(), null)
+                                           FailureSink = failSink = new FileSink($"./fail-{DateTime.Now.ToString("yyyy-MM-dd")}.txt", new JsonFormatter(), null)
                                        })
                 .CreateLogger();
         }
@@ -92,6 +115,8 @@ namespace Sydevik.Log
             {
                 opt = value;
 
+                Logger.Dispose();
+                failSink.Dispose();
                 Logger = CreateLogger();
 
                 File.WriteAllText(logCfgFile, JsonConvert.SerializeObject(value));
@@ -117,6 +142,7 @@ namespace Sydevik.Log
             ConnectionTimeout = 5000;
             QueueSizeLimit = 100000;
             AutoRegisterTemplate = true;
+            RegisterTemplateFailure = RegisterTemplateRecovery.IndexAnyway;
 
             BufferBaseFilename = "";
             TemplateName = "";

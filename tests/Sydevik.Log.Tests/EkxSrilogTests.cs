@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Serilog.Events;
 using Sydevik.Log.Stubs;
 using Xunit;
 
@@ -63,6 +64,26 @@ namespace Sydevik.Log.Tests
                 Assert.Equal("pens", (string)documents[1]["fields"]["Item"]);
             }
             Assert.Equal(port, JsonConvert.DeserializeObject<ElkSerilogOptions>(File.ReadAllText(ConfigFile)).Port);
+        }
+
+        [Fact]
+        public void OptionsSetLevelAndIndex()
+        {
+            int port = FreePort();
+            using (var stub = new ElasticsearchStub(port))
+            {
+                EkxSrilog.Inst.LogOptions = new ElkSerilogOptions
+                {
+                    Address = "http://localhost", Port = port, MinimumLogEventLevel = LogEventLevel.Warning, IndexFormat = "app-{0:yyyy.MM}"
+                };
+                EkxSrilog.Inst.Logger.Information("Below the minimum");
+                EkxSrilog.Inst.Logger.Warning("At the minimum");
+                EkxSrilog.Inst.Logger.Dispose();
+
+                var index = Assert.Single(stub.Documents);
+                Assert.Equal($"app-{DateTime.UtcNow:yyyy.MM}", index.Key);
+                Assert.Equal("At the minimum", (string)JObject.Parse(Assert.Single(index.Value))["message"]);
+            }
         }
 
         [Fact]
