@@ -25,7 +25,7 @@ namespace Sydevik.Log
         /// <summary>
         /// 日志操作对象
         /// </summary>
-        public  Serilog.Core.Logger Logger { get; private set; }
+        public Logger Logger { get; private set; }
 
         static EkxSrilog()
         {
@@ -68,11 +68,11 @@ namespace Sydevik.Log
             Logger = CreateLogger();
         }
         
-        Serilog.Core.Logger CreateLogger()
+        Logger CreateLogger()
         {
-           return new Serilog.LoggerConfiguration()
+           return new LoggerConfiguration()
                 .MinimumLevel.ControlledBy(new LoggingLevelSwitch(LogOptions.LevelSwitch ?? LogEventLevel.Debug))
-                .WriteTo.Elasticsearch(new Serilog.Sinks.Elasticsearch.ElasticsearchSinkOptions(new Uri($"{LogOptions.Address}:{LogOptions.Port}"))
+                .WriteTo.Elasticsearch(new ElasticsearchSinkOptions(new Uri($"{LogOptions.Address}:{LogOptions.Port}"))
                                        {
                                            MinimumLogEventLevel = LogOptions.MinimumLogEventLevel,
                                            BufferBaseFilename = LogOptions.BufferBaseFilename,

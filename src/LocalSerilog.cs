@@ -80,7 +80,7 @@ namespace Sydevik.Log
                                             retainedFileCountLimit: 31,
                               
                                             rollOnFileSizeLimit: true,
-                                            rollingInterval: Serilog.RollingInterval.Day,
+                                            rollingInterval: RollingInterval.Day,
                                             fileSizeLimitBytes: 268_435_456)
 
                 .CreateLogger();
