@@ -71,7 +71,7 @@ namespace Sydevik.Log
         Logger CreateLogger()
         {
            return new LoggerConfiguration()
-                .MinimumLevel.ControlledBy(new LoggingLevelSwitch(LogOptions.LevelSwitch ?? LogEventLevel.Debug))
+                .MinimumLevel.Is(LogOptions.LevelSwitch ?? LogEventLevel.Debug)
                 .WriteTo.Elasticsearch(new ElasticsearchSinkOptions(new Uri($"{LogOptions.Address}:{LogOptions.Port}"))
                                        {
                                            MinimumLogEventLevel = LogOptions.MinimumLogEventLevel,
